@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AudioInfo : MonoBehaviour {
+	public AudioClip clip;
+}

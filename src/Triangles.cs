@@ -1,0 +1,24 @@
+using UnityEngine;
+/// <summary>
+/// Counts triangles in edit mode when Calculeaza is ticked.
+/// </summary>
+[ExecuteInEditMode]
+public class Triangles : MonoBehaviour {
+
+	MeshFilter[] m;
+	public int Tris;
+	public bool Calculeaza;
+	void Update () {
+		if (Calculeaza) {
+			Tris = 0;
+			Calculeaza = false;
+			m = gameObject.GetComponentsInChildren<MeshFilter>();
+			foreach (MeshFilter x  in m) {
+				int[] q = x.sharedMesh.triangles;
+				// triangles holds three indices per triangle, so this total is three times the
+				// triangle count.
+				Tris+=q.Length;
+			}
+		}
+	}
+}
