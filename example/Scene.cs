@@ -61,7 +61,6 @@ public static class Scene
 
 		GameObject menuObject = Make("Menu", Vector3.zero, Vector3.one);
 		Menu menu = menuObject.AddComponent<Menu>();
-		LevelManager_GUI manager = menuObject.AddComponent<LevelManager_GUI>();
 		menu.gameSessions = Label("GameSessions");
 		menu.HighScore = Label("HighScore");
 		menu.DistanceTraveled = Label("DistanceTraveled");
@@ -83,6 +82,7 @@ public static class Scene
 		menu.materials = new[] { new Material(Shader.Find("Diffuse")), new Material(Shader.Find("Diffuse")), new Material(Shader.Find("Diffuse")) };
 		menu.popUpList = Make("GraphicsPopup", Vector3.zero, Vector3.one).AddComponent<UIPopupList>();
 
+		LevelManager_GUI manager = Make("LevelManager", Vector3.zero, Vector3.one).AddComponent<LevelManager_GUI>();
 		Make("Unlock", Vector3.zero, Vector3.one).AddComponent<Unlock>();
 
 		control.colliders = boxes;

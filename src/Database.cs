@@ -11,8 +11,7 @@ public class Database : MonoBehaviour
 	/// Only keys not yet stored are written, so saved settings survive repeated calls.
 	/// </summary>
 	public void Initialize () {
-		// Defaults to 1, which hides the banner until the value is stored as 0.
-		if (!PlayerPrefs.HasKey("vs")) fullVersionData = 1;
+		if (!PlayerPrefs.HasKey("vs")) fullVersionData = 0;
 		//FullVersion = 1 = true || FullVersion = 0 = false
 		
 		if (!PlayerPrefs.HasKey("rated")) RatedData = 0;

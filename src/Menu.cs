@@ -93,6 +93,7 @@ public class Menu:Database {
 	/// </summary>
 	IEnumerator Play() {
 			GameSessionsData--;
+			initialPos = caracter.transform.position;
 			MainMenuPanel.SetActive(false);
 			TextDistance.SetActive(true);
 			playing = true;
