@@ -15,9 +15,7 @@ public class Triangles : MonoBehaviour {
 			m = gameObject.GetComponentsInChildren<MeshFilter>();
 			foreach (MeshFilter x  in m) {
 				int[] q = x.sharedMesh.triangles;
-				// triangles holds three indices per triangle, so this total is three times the
-				// triangle count.
-				Tris+=q.Length;
+				Tris+=q.Length/3;
 			}
 		}
 	}
