@@ -74,6 +74,7 @@ public class MenuTests
 		Assert.Equal(2, PlayerPrefs.GetInt("gs"));
 		Assert.Equal("High", PlayerPrefs.GetString("gph"));
 		Assert.Equal("HighScore: 40", Label("HighScore"));
+		Assert.Equal("High", GameObject.Find("GraphicsPopup").GetComponent<UIPopupList>().selection);
 	}
 
 	[Theory]
