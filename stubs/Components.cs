@@ -6,17 +6,15 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum AvatarTarget { Root, Body, LeftFoot, RightFoot, LeftHand, RightHand }
-	public enum AvatarIKGoal { LeftFoot, RightFoot, LeftHand, RightHand }
+	public enum AvatarTarget { Root, LeftFoot, RightFoot, LeftHand, RightHand }
+	public enum AvatarIKGoal { LeftFoot, RightFoot }
 	public enum RenderingPath { UsePlayerSettings = -1, VertexLit, Forward }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, A, D, S, W }
+	public enum TouchPhase { Began, Ended, Canceled }
+	public enum KeyCode { Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, A, D, S, W }
 
 	public struct MatchTargetWeightMask
 	{
-		public Vector3 positionXYZWeight;
-		public float rotationWeight;
-		public MatchTargetWeightMask(Vector3 positionXYZWeight, float rotationWeight) { this.positionXYZWeight = positionXYZWeight; this.rotationWeight = rotationWeight; }
+		public MatchTargetWeightMask(Vector3 positionXYZWeight, float rotationWeight) { }
 	}
 
 	public struct AnimatorStateInfo
