@@ -154,7 +154,8 @@ public static class Scene
 
 /// <summary>
 /// The host's part of the runner, which its Animator controller does in the engine: "Start" puts
-/// it from Idle into Run, and while in Run its root motion carries it forward.
+/// it from Idle into Run, "Stop" from Run into Stop, "Resume" from Stop back into Run, and while
+/// in Run its root motion carries it forward.
 /// </summary>
 public class RunnerHost : MonoBehaviour
 {
@@ -165,6 +166,8 @@ public class RunnerHost : MonoBehaviour
 		Animator anim = GetComponent<Animator>();
 		AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo(0);
 		if (state.IsName("Idle") && anim.GetBool("Start")) anim.Play("Run");
+		else if (state.IsName("Run") && anim.GetBool("Stop")) anim.Play("Stop");
+		else if (state.IsName("Stop") && anim.GetBool("Resume")) anim.Play("Run");
 		else if (state.IsName("Run") && anim.applyRootMotion) transform.position += Vector3.forward * speed * Time.deltaTime;
 	}
 }

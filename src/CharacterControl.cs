@@ -144,6 +144,7 @@ using System.Collections.Generic;
 		void Update()
 		{	
 			//Get Animator Current info
+			AnimatorStateInfo lastState = currentState;
 			currentState = anim.GetCurrentAnimatorStateInfo(0);
 
 			//Feet playing
@@ -154,6 +155,10 @@ using System.Collections.Generic;
 			//when it is in the run animation
 			if (currentState.nameHash == locomotionState)
 			{
+				//back in Run: the target of the last assisted move no longer shields the runner
+				if (lastState.nameHash != locomotionState) matchTarget = Vector3.zero;
+				//the resume is taken
+				anim.SetBool("Resume", false);
 				//Reenable gravity
 				rigidbody.useGravity = true;
 				//active the capsule collider
@@ -368,7 +373,7 @@ using System.Collections.Generic;
 				anim.SetBool("JumpDownFlip", false);
 				
 				//matching the ground
-				if(currentState.normalizedTime > 0.44f){
+				if(currentState.normalizedTime > 0.44f && currentState.normalizedTime <= 0.6f){
 					// The arguments are the clearance still counted as airborne, then the
 					// normalized start and end times of the landing match.
 					MatchTargetWhenJumpDown(0.1f, 0.463f, 0.604f);
@@ -650,7 +655,7 @@ using System.Collections.Generic;
 	                // near face.
 	                if (hit.collider.transform.localScale.y <= 0.4) {
 						if(IsBetween(hit.distance, 1.9f, 1.3f)){
-							matchTarget = new Vector3(0, hit.transform.localScale.y+0.1f, hit.transform.position.z - hit.transform.localScale.z/2 + .05f);
+							matchTarget = new Vector3(0, hit.transform.position.y + hit.transform.localScale.y/2 + 0.1f, hit.transform.position.z - hit.transform.localScale.z/2 + .05f);
 							return "JumpUpLow";
 						}
 	                    else return "Jump";

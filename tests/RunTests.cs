@@ -23,6 +23,12 @@ public class RunTests
 		Host.Press(KeyCode.S);
 		Host.Frame();
 		Assert.True(Game.Anim.GetBool("SlideAndRoll"));
+		foreach (string state in new[] { "Stop", "Run", "Stop" })
+		{
+			Host.Press(KeyCode.Space);
+			Host.Run(0.5f);
+			Assert.True(Game.Anim.GetCurrentAnimatorStateInfo(0).IsName(state), state);
+		}
 	}
 
 	static Touch_info Swipe(Vector2 from, Vector2 to)
@@ -41,10 +47,10 @@ public class RunTests
 	{
 		Game.Load();
 		Game.Ahead(5, 1, 0.05f);
-		Swipe(new Vector2(500, 500), new Vector2(560, 580));
-		Assert.True(Game.Anim.GetBool("Stop"));
 		Swipe(new Vector2(500, 500), new Vector2(520, 800));
 		Assert.True(Game.Anim.GetBool("Jump"));
+		Swipe(new Vector2(500, 500), new Vector2(560, 580));
+		Assert.True(Game.Anim.GetBool("Stop"));
 	}
 
 	[Theory]
@@ -104,14 +110,25 @@ public class RunTests
 		Assert.True(Control.mainCollider.enabled);
 		Assert.All(Control.colliders, c => Assert.False(c.enabled));
 		Assert.True(Game.Runner.GetComponent<Rigidbody>().useGravity);
+
+		Game.Runner.transform.position = new Vector3(0, 1, 5);
+		Transform block = Game.Ahead(1.6f, 0.3f, 0.01f).transform;
+		Host.Press(KeyCode.W);
+		Host.Frame();
+		anim.Play("JumpUpLow", 0, 0.3f);
+		Host.Frame();
+		Near(new Vector3(0, 1.4f, block.position.z - 0.005f + 0.05f), anim.matchPosition);
 	}
 
 	[Fact]
-	public void FallDetectsGroundOnlyWhenNearAndRollClearsIt()
+	public void AFlipOverAGapFallsFallDetectsGroundOnlyWhenNearAndRollClearsIt()
 	{
 		Game.Load();
-		Game.Anim.Play("Fall");
+		Game.Anim.Play("JumpDownFlip", 0, 0.7f);
 		Game.Runner.transform.position = new Vector3(0, 1, 0);
+		Host.Frame();
+		Assert.True(Game.Anim.GetBool("Fall"));
+		Game.Anim.Play("Fall");
 		Host.Frame();
 		Assert.False(Game.Anim.GetBool("DetectedGround"));
 		Game.Runner.transform.position = new Vector3(0, 0.1f, 0);
@@ -169,7 +186,7 @@ public class RunTests
 	}
 
 	[Fact]
-	public void AnObstacleAimedAtByAnAssistedMoveDoesNotKill()
+	public void AnObstacleAimedAtByAnAssistedMoveDoesNotKillButTheNextOneDoes()
 	{
 		Game.Load();
 		Game.Ahead(1.9f, 1, 0.05f);
@@ -177,6 +194,12 @@ public class RunTests
 		Host.Frame();
 		Assert.True(Scene.Trigger("Obstacle").activeSelf);
 		Assert.True(Control.skinndedMesh.enabled);
+		Game.Anim.Play("Jump2");
+		Host.Frame();
+		Game.Anim.Play("Run");
+		Host.Frame();
+		Assert.False(Scene.Trigger("Obstacle").activeSelf);
+		Assert.False(Control.skinndedMesh.enabled);
 	}
 
 	[Fact]
