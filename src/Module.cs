@@ -154,11 +154,9 @@ public class Module : MonoBehaviour {
 	
 	int Randomize () {
 		// Returns 1 during even whole seconds, 0 during odd ones; not random.
-		float szam = Time.timeSinceLevelLoad;
+		int seconds = (int)Time.timeSinceLevelLoad;
 		
-		int szamm = (int)(szam);
-		
-		if (szamm%2 == 0)
+		if (seconds%2 == 0)
 			return 1;
 		else return 0;
 	}
