@@ -711,10 +711,10 @@ using System.Collections.Generic;
 			//if they are the same this line of code will make for minimum == 0
 			numberCurr = numberCurr % 10;
 			//take out portions of (max + 1) till minimum of 0
-			int portionsOf11 = numberCurr / (max + 1) ;
+			int portions = numberCurr / (max + 1) ;
 			// This subtracts (max + 1) until the value drops below it, which is the remainder. At
 			// Time.time 37.4 with max 1: 37 becomes 7, and 7 − 3×2 = 1. Result lies in 0..max.
-			for(int i = 1; i <= portionsOf11; ++i)
+			for(int i = 1; i <= portions; ++i)
 			{
 			   numberCurr = numberCurr - (max + 1);
 			}
